@@ -1,0 +1,7 @@
+namespace Undying.Enums
+{
+    public enum InteractCategory
+    {
+        None,
+    }
+}
